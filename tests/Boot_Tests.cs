@@ -1,0 +1,28 @@
+using UnityEngine;
+using Xunit;
+
+public class Boot_Tests : Game_Test
+{
+	[Fact]
+	public void J1_boot_loads_saves_grants_first_money_once_and_opens_the_main_menu_after_4_s()
+	{
+		Engine.build_settings.AddRange(new[] { "Boot", "MainMenu" });
+		PlayerPrefs.SetInt("music", 1);
+		PlayerPrefs.SetInt("level", 3);
+		GameObject controller = null;
+		Engine.Build(() => controller = Make("Controller", null, typeof(AudioSource), typeof(Controller)));
+
+		Engine.Run(3.9f);
+		Assert.Equal(20000, Controller.money);
+		Assert.Equal(1, Controller.music);
+		Assert.Equal(3, Controller.level);
+		Assert.Equal(0, Application.loadedLevel);
+		Engine.Run(0.2f);
+		Assert.Equal(1, Application.loadedLevel);
+		Assert.True(controller);
+
+		PlayerPrefs.SetInt("money", 500);
+		controller.GetComponent<Controller>().GetInt();
+		Assert.Equal(500, Controller.money);
+	}
+}
