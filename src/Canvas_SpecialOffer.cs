@@ -16,10 +16,8 @@ public class Canvas_SpecialOffer : MonoBehaviour {
 	}
 
 	public void Update () {
-		// The Escape key (the Android back button) closes the pop-up, which plays the click sound
-		// twice.
+		// The Escape key (the Android back button) closes the pop-up, as the Close button does.
 		if (Input.GetKeyDown (KeyCode.Escape)) {
-			GameObject.Find ("Audio_Controller").SendMessage ("Audio_Click", SendMessageOptions.DontRequireReceiver);
 			Close ();
 		}
 	}

@@ -48,10 +48,9 @@ public class Controller : MonoBehaviour {
 		// grant happens once.
 		if (played == 0) {money = 20000;played = 1; PlayerPrefs.SetInt("played", played);}
 
-		// All three selections read the same saved key.
 		item_a = PlayerPrefs.GetInt ("item_a");
-		item_b = PlayerPrefs.GetInt ("item_a");
-		item_c = PlayerPrefs.GetInt ("item_a");
+		item_b = PlayerPrefs.GetInt ("item_b");
+		item_c = PlayerPrefs.GetInt ("item_c");
 		if (item_a == 0) {item_a = 1;}
 		if (item_b == 0) {item_b = 1;}
 		if (item_c == 0) {item_c = 1;}

@@ -47,25 +47,23 @@ public class Locker_item_c : MonoBehaviour {
 		locker_item_c_04 = PlayerPrefs.GetInt ("locker_item_c_04");
 		locker_item_c_05 = PlayerPrefs.GetInt ("locker_item_c_05");
 
-		// These checks match "locker_item_c_NN" names, while the prices and Unlock match
-		// "locker_NN"; an object takes part only in the branches whose name matches it exactly.
-		if (transform.name == "locker_item_c_01" && locker_item_c_01 == 1) {
+		if (transform.name == "locker_01" && locker_item_c_01 == 1) {
 			Destroy (gameObject);
 		}
 
-		if (transform.name == "locker_item_c_02" && locker_item_c_02 == 1) {
+		if (transform.name == "locker_02" && locker_item_c_02 == 1) {
 			Destroy (gameObject);
 		}
 
-		if (transform.name == "locker_item_c_03" && locker_item_c_03 == 1) {
+		if (transform.name == "locker_03" && locker_item_c_03 == 1) {
 			Destroy (gameObject);
 		}
 
-		if (transform.name == "locker_item_c_04" && locker_item_c_04 == 1) {
+		if (transform.name == "locker_04" && locker_item_c_04 == 1) {
 			Destroy (gameObject);
 		}
 
-		if (transform.name == "locker_item_c_05" && locker_item_c_05 == 1) {
+		if (transform.name == "locker_05" && locker_item_c_05 == 1) {
 			Destroy (gameObject);
 		}
 

@@ -41,7 +41,7 @@ public class Shop : MonoBehaviour {
 
 		// SendMessage with DontRequireReceiver does nothing if the receiver is absent, but
 		// GameObject.Find returning null would throw here.
-		GameObject.Find ("item_a_Update").SendMessage ("item_a_Update", SendMessageOptions.DontRequireReceiver);
+		GameObject.Find ("item_a_Update").SendMessage ("Item_a_update", SendMessageOptions.DontRequireReceiver);
 	}
 
 	/// <summary>
@@ -49,6 +49,7 @@ public class Shop : MonoBehaviour {
 	/// screen is live at a time.
 	/// </summary>
 	public void Next () {
+		PlayerPrefs.SetInt ("item_a", Controller.item_a);
 		GameObject.Find ("Audio_Controller").SendMessage ("Audio_Click", SendMessageOptions.DontRequireReceiver);
 		Instantiate (next);
 		Destroy(gameObject);
