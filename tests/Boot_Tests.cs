@@ -9,8 +9,13 @@ public class Boot_Tests : Game_Test
 		Engine.build_settings.AddRange(new[] { "Boot", "MainMenu" });
 		PlayerPrefs.SetInt("music", 1);
 		PlayerPrefs.SetInt("level", 3);
-		GameObject controller = null;
-		Engine.Build(() => controller = Make("Controller", null, typeof(AudioSource), typeof(Controller)));
+		GameObject controller = null, audio = null;
+		Engine.Build(() =>
+		{
+			controller = Make("Controller", null, typeof(AudioSource), typeof(Controller));
+			audio = Audio();
+			Make("Menu", null);
+		});
 
 		Engine.Run(3.9f);
 		Assert.Equal(20000, Controller.money);
@@ -19,10 +24,24 @@ public class Boot_Tests : Game_Test
 		Assert.Equal(0, Application.loadedLevel);
 		Engine.Run(0.2f);
 		Assert.Equal(1, Application.loadedLevel);
-		Assert.True(controller);
+		Assert.True(controller && audio);
+		Assert.Null(GameObject.Find("Menu"));
 
 		PlayerPrefs.SetInt("money", 500);
 		controller.GetComponent<Controller>().GetInt();
 		Assert.Equal(500, Controller.money);
+	}
+
+	[Fact]
+	public void J1_an_unsaved_level_becomes_1_and_level_set_above_1_overrides_the_saved_one()
+	{
+		Controller controller = null;
+		Engine.Build(() => controller = Make("Controller", null, typeof(Controller)).GetComponent<Controller>());
+		controller.GetInt();
+		Assert.Equal(1, Controller.level);
+		PlayerPrefs.SetInt("level", 2);
+		controller.level_set = 5;
+		controller.GetInt();
+		Assert.Equal(5, Controller.level);
 	}
 }
