@@ -47,13 +47,4 @@ public class ck : MonoBehaviour
           Destroy(transform.parent.gameObject);
           
   	}
-  
-  
-  	public void  Update () {
-  
-    	//DESTRUYE EL CANVAS CON VIDEO GRATIS
-  		if(can_show >= 4)
-          Destroy(transform.parent.gameObject);
-  
-  	}
 }

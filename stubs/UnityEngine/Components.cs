@@ -32,9 +32,10 @@ namespace UnityEngine
 		public float pitch = 1;
 		public bool isPlaying;
 		public AudioClip last_played;
+		public int one_shots;
 		public void Play() { isPlaying = true; last_played = clip; }
 		public void Stop() { isPlaying = false; }
-		public void PlayOneShot(AudioClip one_shot) { last_played = one_shot; }
+		public void PlayOneShot(AudioClip one_shot) { last_played = one_shot; one_shots++; }
 	}
 
 	public class Renderer : Component
