@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection.Emit;
 using UnityEngine;
 using Xunit;
 using static Xunit.Assert;
@@ -9,21 +8,6 @@ using static Xunit.Assert;
 public abstract class Scene_Test : Game_Test
 {
 	protected AudioSource sound;
-
-	// Game_Test's TypeInitializer.Invoke runs no initializer again on this runtime, so statics
-	// stay zero (ck.can_show, GoogleIAB.Instance()); this gives them their first values.
-	protected Scene_Test()
-	{
-		foreach (Type t in typeof(Controller).Assembly.GetTypes())
-		{
-			if (t.Namespace != null || t.IsGenericTypeDefinition || t.TypeInitializer == null) continue;
-			DynamicMethod first_values = new DynamicMethod("first_values", null, null, t.Module, true);
-			ILGenerator il = first_values.GetILGenerator();
-			il.Emit(OpCodes.Call, t.TypeInitializer);
-			il.Emit(OpCodes.Ret);
-			((Action)first_values.CreateDelegate(typeof(Action)))();
-		}
-	}
 
 	// HeyZap, GPGS and Audio_Controller; inside Engine.Build.
 	protected void Services()
