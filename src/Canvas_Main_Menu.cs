@@ -117,7 +117,7 @@ public class Canvas_Main_Menu : MonoBehaviour {
 	//PERMITE SALIR CON LA TECLA ESC/BACK
 	public void Update () {
 	
-		if(Input.GetKeyDown(KeyCode.Escape) && can_quit == true)
+		if(Input.GetKeyDown(KeyCode.Escape) && can_quit == true && canvas_layer == 0)
 		    Quit ();
 	}
 

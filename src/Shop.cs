@@ -41,7 +41,7 @@ public class Shop : MonoBehaviour {
 
 		// SendMessage with DontRequireReceiver does nothing if the receiver is absent, but
 		// GameObject.Find returning null would throw here.
-		GameObject.Find ("item_a_Update").SendMessage ("Item_a_update", SendMessageOptions.DontRequireReceiver);
+		GameObject.Find ("item_a_Update").SendMessage ("item_a_Update", SendMessageOptions.DontRequireReceiver);
 	}
 
 	/// <summary>

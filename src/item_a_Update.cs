@@ -48,7 +48,7 @@ public class item_a_Update : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Called by name through SendMessage from Shop.Start, Shop.Left and Shop.Right, so the method name must
+	/// Called by name through SendMessage from Shop.Left and Shop.Right, so the method name must
 	/// stay as it is.
 	/// </summary>
 	public void Item_a_update () {

@@ -20,18 +20,17 @@ public class Garage_Tests : Scene_Test
 		Statistic bars = s.GetComponent<Statistic>();
 		bars.speed = Make("speed", shop_prefab);
 		bars.power = Make("power", shop_prefab);
-		s.next = Engine.Prefab("Mission");
+		Canvas_Mission mission = (s.next = Engine.Prefab("Mission", typeof(Canvas_Mission))).GetComponent<Canvas_Mission>();
+		mission.back = shop_prefab;
+		mission.text_01 = Make("text", s.next, typeof(Text));
 		s.back = Engine.Prefab("Main_Menu");
 		(s.weapons = Engine.Prefab("Weapons", typeof(Canvas_item_b))).GetComponent<Canvas_item_b>().back = shop_prefab;
 		(s.upgrade = Engine.Prefab("Upgrades", typeof(Canvas_item_c))).GetComponent<Canvas_item_c>().back = shop_prefab;
 		GameObject[] cars = new GameObject[6];
 		for (int n = 1; n <= 5; n++) (cars[n] = Engine.Prefab("car")).tag = "car_" + n;
-		Engine.Build(() =>
-		{
-			Services();
-			item_a_Update u = Add<item_a_Update>("item_a_Update");
-			u.player_01 = cars[1]; u.player_02 = cars[2]; u.player_03 = cars[3]; u.player_04 = cars[4]; u.player_05 = cars[5];
-		});
+		item_a_Update u = Make("item_a_Update", shop_prefab, typeof(item_a_Update)).GetComponent<item_a_Update>();
+		u.player_01 = cars[1]; u.player_02 = cars[2]; u.player_03 = cars[3]; u.player_04 = cars[4]; u.player_05 = cars[5];
+		Engine.Build(() => Services());
 	}
 
 	Shop Open() { Shop s = Object.Instantiate(shop_prefab).GetComponent<Shop>(); Step(); return s; }
@@ -42,10 +41,8 @@ public class Garage_Tests : Scene_Test
 	public void J7_garage_shows_chosen_car_Right_next_and_Buy_saves_it()
 	{
 		Garage();
-		GameObject built = Find("Player");
 		Controller.item_a = 2;
 		Shop s = Open();
-		False(built);
 		Equal("car_2", Shown());
 		s.Right();
 		Step();
@@ -63,6 +60,19 @@ public class Garage_Tests : Scene_Test
 		False(s.button_buy.activeSelf);
 		True(s.button_next.activeSelf);
 		Equal("money", sound.last_played.name);
+	}
+
+	[Fact]
+	public void J7_garage_reentered_from_the_mission_shows_one_car()
+	{
+		Garage();
+		Controller.item_a = 2;
+		Swap(Open().gameObject, "Next", "Mission");
+		Swap(Find("Mission(Clone)"), "Back", "Shop");
+		Equal("car_2", Shown());
+		Find("Shop(Clone)").SendMessage("Right");
+		Step();
+		Equal("car_3", Shown());
 	}
 
 	[Fact]

@@ -34,6 +34,23 @@ public class Service_Tests : Scene_Test
 	}
 
 	[Fact]
+	public void J14_Escape_on_the_offer_over_the_menu_does_not_quit()
+	{
+		Engine.Build(() => { Services(); Add<Canvas_Main_Menu>("Menu"); });
+		Engine.Run(1.1f);
+		GameObject offer = Object.Instantiate(Engine.Prefab("Offer", typeof(Canvas_SpecialOffer)));
+		Step();
+		Input.keys_down.Add(KeyCode.Escape);
+		Step();
+		False(offer);
+		False(Application.quit);
+		Equal(1, sound.one_shots);
+		Input.keys_down.Add(KeyCode.Escape);
+		Step();
+		True(Application.quit);
+	}
+
+	[Fact]
 	public void J14_store_pages_Rate_Close_and_one_Gift_screen()
 	{
 		Canvas_Rate rate = null;
