@@ -1,6 +1,7 @@
 // The start: plays the engine's part for the game in src/ (see README). It builds the scenes out of
 // the real components, steps frames at 50 a second and takes typed lines: "wait S", "key Escape",
-// "Method" or "Object Method" (sent as a UI button sends it); after each line it prints the UI texts.
+// "Method" or "Object Method" (sent as a UI button sends it), "touch A B" (a contact between two
+// objects, since the stand-in has no physics); after each line it prints the UI texts.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -14,7 +15,7 @@ public static class Program
 	const float dt = 0.02f;
 	static HashSet<GameObject> prefabs = new HashSet<GameObject>();
 	static GameObject main_menu, offer, loading_start, loading_restart, loading_mainmenu, scoretable_next, scoretable_restart;
-	static GameObject bullet, vehicle, effect_spark, effect_explosion;
+	static GameObject bullet, vehicle, effect_spark, effect_explosion, effect_fuel, coins_set, effect_turbo;
 
 	public static void Main()
 	{
@@ -38,17 +39,38 @@ public static class Program
 				Input.keys_down.Add(key);
 				Engine.Step(dt);
 			}
+			else if (words.Length == 3 && words[0] == "touch") Touch(words[1], words[2]);
 			else Send(words);
 			Show();
 		}
 	}
 
+	static GameObject Named(string name) { return GameObject.Find(name) ?? GameObject.Find(name + "(Clone)"); }
+
 	static void Send(string[] words)
 	{
 		string method = words[words.Length - 1];
-		GameObject target = words.Length > 1 ? GameObject.Find(words[0]) ?? GameObject.Find(words[0] + "(Clone)") : Receiver(method);
+		GameObject target = words.Length > 1 ? Named(words[0]) : Receiver(method);
 		if (target == null) Console.WriteLine("nothing here takes " + string.Join(" ", words));
 		else target.SendMessage(method, SendMessageOptions.DontRequireReceiver);
+		Engine.Step(dt);
+	}
+
+	// The host's contact: OnTriggerEnter, then OnTriggerStay, to each of the two with the other's Collider.
+	static void Touch(string a_name, string b_name)
+	{
+		GameObject a = Named(a_name), b = Named(b_name);
+		if (a == null || b == null) Console.WriteLine("nothing here is named " + (a == null ? a_name : b_name));
+		else
+		{
+			Collider a_collider = a.GetComponent<Collider>() ?? a.AddComponent<Collider>();
+			Collider b_collider = b.GetComponent<Collider>() ?? b.AddComponent<Collider>();
+			foreach (string message in new[] { "OnTriggerEnter", "OnTriggerStay" })
+			{
+				a.SendMessage(message, b_collider, SendMessageOptions.DontRequireReceiver);
+				b.SendMessage(message, a_collider, SendMessageOptions.DontRequireReceiver);
+			}
+		}
 		Engine.Step(dt);
 	}
 
@@ -178,6 +200,17 @@ public static class Program
 		vehicle = Prefab("Vehicle", typeof(Vehicle_Parent));
 		Vehicle_Child v = Make("Vehicle_Child", vehicle, typeof(Collider), typeof(Vehicle_Child)).GetComponent<Vehicle_Child>();
 		v.tag = "vehicle"; v.position_03 = -1.5f; v.position_04 = 1.5f; v.effect_spark = effect_spark; v.effect_explosion = effect_explosion;
+		Make("Vehicle_Surpass_Detector", vehicle, typeof(Collider), typeof(Vehicle_Surpass_Detector)).GetComponent<Vehicle_Surpass_Detector>().effect = Prefab("Effect_Overtake");
+		effect_fuel = Prefab("Effect_Fuel");
+		coins_set = Prefab("Coins");
+		for (int i = 0; i < 3; i++)
+		{
+			GameObject coin = Make("Coin", coins_set, typeof(Collider), typeof(Coins_Trigger));
+			coin.GetComponent<Coins_Trigger>().effect_score = Prefab("Effect_Score");
+			coin.transform.localPosition = new Vector3(0, 0, 5 * i);
+		}
+		effect_turbo = Prefab("Effect_Turbo", typeof(Effect_Turbo));
+		effect_turbo.GetComponent<Effect_Turbo>().turbo_add = Prefab("Turbo_Add");
 	}
 
 	static void Boot()
@@ -201,7 +234,9 @@ public static class Program
 	static void Level()
 	{
 		Make("GamePlay_Controller", null, typeof(GamePlay_Controller));
-		GameObject car = Make("Player", null, typeof(Rigidbody), typeof(AudioSource), typeof(Player), typeof(Player_Collision));
+		GameObject car = Make("Player", null, typeof(Rigidbody), typeof(Collider), typeof(AudioSource), typeof(Player), typeof(Player_Collision));
+		car.tag = "Player";
+		Make("Player_Collider", car, typeof(Collider)).tag = "player_collider";
 		car.GetComponent<Player>().effect_spark = effect_spark;
 		car.GetComponent<Player>().effect_explosion = effect_explosion;
 		Weapon weapon = Make("Weapon", car, typeof(Weapon)).GetComponent<Weapon>();
@@ -235,6 +270,16 @@ public static class Program
 		c.challenger_01 = Hidden("Avatar_01", cg); c.challenger_02 = Hidden("Avatar_02", cg); c.challenger_03 = Hidden("Avatar_03", cg); c.challenger_04 = Hidden("Avatar_04", cg);
 		c.challenger_05 = Hidden("Avatar_05", cg); c.challenger_06 = Hidden("Avatar_06", cg); c.challenger_07 = Hidden("Avatar_07", cg); c.challenger_08 = Hidden("Avatar_08", cg);
 		challenger.transform.position = new Vector3(0, 0, 30);
+
+		GameObject fuel = Make("Fuel", null, typeof(Collider), typeof(Fuel_Trigger));
+		fuel.GetComponent<Fuel_Trigger>().effect_fuel = effect_fuel;
+		fuel.transform.position = new Vector3(0, 0, 60);
+		GameObject coins = Make("Coins_Creator", null, typeof(Coins_Creator));
+		coins.GetComponent<Coins_Creator>().coins_set = coins_set;
+		coins.transform.position = new Vector3(0, 0, 120);
+		GameObject turbo = Make("Turbo", null, typeof(Collider), typeof(Turbo_Trigger));
+		turbo.GetComponent<Turbo_Trigger>().effect_turbo = effect_turbo;
+		turbo.transform.position = new Vector3(0, 0, 180);
 
 		GameObject checkpoint = Make("CheckPoint", null);
 		CheckPoint_Final final = Make("CheckPoint_Final", checkpoint, typeof(Collider), typeof(CheckPoint_Final)).GetComponent<CheckPoint_Final>();
