@@ -203,10 +203,11 @@ public static class Program
 		Make("Vehicle_Surpass_Detector", vehicle, typeof(Collider), typeof(Vehicle_Surpass_Detector)).GetComponent<Vehicle_Surpass_Detector>().effect = Prefab("Effect_Overtake");
 		effect_fuel = Prefab("Effect_Fuel");
 		coins_set = Prefab("Coins");
+		GameObject effect_score = Prefab("Effect_Score");
 		for (int i = 0; i < 3; i++)
 		{
 			GameObject coin = Make("Coin", coins_set, typeof(Collider), typeof(Coins_Trigger));
-			coin.GetComponent<Coins_Trigger>().effect_score = Prefab("Effect_Score");
+			coin.GetComponent<Coins_Trigger>().effect_score = effect_score;
 			coin.transform.localPosition = new Vector3(0, 0, 5 * i);
 		}
 		effect_turbo = Prefab("Effect_Turbo", typeof(Effect_Turbo));
