@@ -12,7 +12,7 @@ public class Canvas_Mission : MonoBehaviour {
 	void Start () {
 	  
     //TEXTO DE MISION NIVEL ACTUAL  
-	  text_01.GetComponent<Text>().text = "MISSION 0" + Controller.level;
+	  text_01.GetComponent<Text>().text = "MISSION " + Controller.level.ToString ("00");
 
 	}
 	

@@ -37,14 +37,14 @@ public class Challenger_Child : MonoBehaviour {
 		
 		//Set the adversary car avatar
 		challenger_01.SetActive (false);
-		if(Controller.level == 1){challenger_01.SetActive (true);}
-		if(Controller.level == 2){challenger_02.SetActive (true);}
-		if(Controller.level == 3){challenger_03.SetActive (true);}
-		if(Controller.level == 4){challenger_04.SetActive (true);}
-		if(Controller.level == 5){challenger_05.SetActive (true);}
-		if(Controller.level == 6){challenger_06.SetActive (true);}
-		if(Controller.level == 7){challenger_07.SetActive (true);}
-		if(Controller.level == 8){challenger_08.SetActive (true);}
+		if(Controller.level % 8 == 1){challenger_01.SetActive (true);}
+		if(Controller.level % 8 == 2){challenger_02.SetActive (true);}
+		if(Controller.level % 8 == 3){challenger_03.SetActive (true);}
+		if(Controller.level % 8 == 4){challenger_04.SetActive (true);}
+		if(Controller.level % 8 == 5){challenger_05.SetActive (true);}
+		if(Controller.level % 8 == 6){challenger_06.SetActive (true);}
+		if(Controller.level % 8 == 7){challenger_07.SetActive (true);}
+		if(Controller.level % 8 == 0){challenger_08.SetActive (true);}
 	}
 
 	/// <summary>

@@ -50,6 +50,7 @@ public class Challenger_Parent : MonoBehaviour {
 				speed = speed + 80 * Time.deltaTime;}
 			}
 			
+		if (player == null) {return;}
 		// The car stops moving once it is 200 units ahead of the player.
 		if (transform.position.z < player.transform.position.z +200){
 			transform.Translate (0, 0, speed * Time.deltaTime);}

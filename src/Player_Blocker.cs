@@ -14,6 +14,7 @@ public class Player_Blocker : MonoBehaviour
 	
 	public virtual void Update()
 	{
+		if( player == null ) return;
 		// Keeps this blocker 3 to 5 units behind the player. It is pulled up past 5 units, and the
 		// player is pushed ahead inside 3.
 		if( transform.position.z < (player.transform.position.z - 5) ) {

@@ -20,6 +20,7 @@ public class Vehicle_Creator : MonoBehaviour
 
     public virtual void Update()
     {
+        if (player == null) return;
         // Below 160 units ahead of the player the creator moves at 90; beyond it, it stops. At
         // exactly 160 neither test passes, so the previous speed is kept.
         if (!(transform.position.z >= player.transform.position.z + 160)) speed = 90;

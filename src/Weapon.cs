@@ -107,6 +107,7 @@ public class Weapon : MonoBehaviour
                 {
                     if (Bullets_Controller.bullets > 0)
                     {
+                        sound.GetComponent<AudioSource>().Play();
                         Bullets_Controller.bullets--;
                         GameObject bullet_obj_014 = (GameObject)Instantiate(bullet);
                         bullet_obj_014.transform.position = transform.position;

@@ -28,8 +28,12 @@ public class Boot_Tests : Game_Test
 		Assert.Null(GameObject.Find("Menu"));
 
 		PlayerPrefs.SetInt("money", 500);
+		PlayerPrefs.SetInt("item_a", 2);
+		PlayerPrefs.SetInt("item_b", 3);
+		PlayerPrefs.SetInt("item_c", 4);
 		controller.GetComponent<Controller>().GetInt();
 		Assert.Equal(500, Controller.money);
+		Assert.Equal(new[] { 2, 3, 4 }, new[] { Controller.item_a, Controller.item_b, Controller.item_c });
 	}
 
 	[Fact]

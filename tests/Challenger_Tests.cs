@@ -62,6 +62,22 @@ public class Challenger_Tests : Game_Test
 	}
 
 	[Fact]
+	public void J23_level_11_takes_the_third_avatar_as_Target_does()
+	{
+		Controller.level = 11;
+		GameObject first = null, third = null;
+		Engine.Build(() =>
+		{
+			Challenger_Child c = Add<Challenger_Child>("Body", Chaser(Car(0)));
+			c.challenger_01 = first = Make("Avatar_1", c.gameObject);
+			c.challenger_03 = third = Make("Avatar_3", c.gameObject);
+			third.SetActive(false);
+		});
+		Step();
+		Assert.True(third.activeSelf && !first.activeSelf);
+	}
+
+	[Fact]
 	public void J23_challenger_runs_54_to_200_ahead_stops_crashed()
 	{
 		Controller.level = 4;
