@@ -59,11 +59,10 @@ public class Challenger_Child : MonoBehaviour {
 	}
 	
 	public void Update () {
-		var can = true;
-		if(crashed != can){
-			if(crashed_left == can){transform.eulerAngles = new Vector3(transform.eulerAngles.x,transform.eulerAngles.y+40 * Time.deltaTime,transform.eulerAngles.z);}
+		if(!crashed){
+			if(crashed_left){transform.eulerAngles = new Vector3(transform.eulerAngles.x,transform.eulerAngles.y+40 * Time.deltaTime,transform.eulerAngles.z);}
 
-			if(crashed_right == can){transform.eulerAngles = new Vector3(transform.eulerAngles.x,transform.eulerAngles.y-40 * Time.deltaTime,transform.eulerAngles.z);}
+			if(crashed_right){transform.eulerAngles = new Vector3(transform.eulerAngles.x,transform.eulerAngles.y-40 * Time.deltaTime,transform.eulerAngles.z);}
 			
 			// Keeps the car within -3 to 3 on local x so it stays on the road.
 			if(transform.localPosition.x >3){transform.localPosition = new Vector3(3,transform.localPosition.y,transform.localPosition.z);}

@@ -39,14 +39,13 @@ public class Challenger_Parent : MonoBehaviour {
 	}
 	
 	public void Update () {
-		var can = true;
 		if(speed < speed_max){speed = speed + 2 * Time.deltaTime;}
 		// After a crash the car slows by 20 per second and is held at 0 or above.
-		if(crashed == can){if(speed > 0){speed = speed - 20 * Time.deltaTime;}}
+		if(crashed){if(speed > 0){speed = speed - 20 * Time.deltaTime;}}
 		if(speed<0){speed = 0;}
 		//Adding more speed after a crash
 		if(speed<speed_max){
-		if(crashed != can){
+		if(!crashed){
 				speed = speed + 80 * Time.deltaTime;}
 			}
 			
@@ -56,7 +55,7 @@ public class Challenger_Parent : MonoBehaviour {
 			transform.Translate (0, 0, speed * Time.deltaTime);}
 		// Until it crashes the car is kept at least 2 units ahead of the player.
 		if (transform.position.z < player.transform.position.z +2){
-			if(crashed != can){
+			if(!crashed){
 			transform.position = new Vector3(transform.position.x,transform.position.y,player.transform.position.z+2);}
 			}
 		

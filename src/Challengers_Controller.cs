@@ -89,12 +89,11 @@ public class Challengers_Controller : MonoBehaviour
 
 	void Update () 
 	{
-		bool x = true; 
 		GetComponent<Text> ().text = challengers.ToString ("f0"); 
 
 		// Shade copies never end the stage. Clearing can_play first stops the coroutine from
 		// starting again on the next frame.
-		if (!shade && challengers == 0 && Controller.can_play == x) { //If all challengers are OvertTaken
+		if (!shade && challengers == 0 && Controller.can_play) { //If all challengers are OvertTaken
 			Controller.can_play = false; 
 			StartCoroutine (Finished ()); 
 		}

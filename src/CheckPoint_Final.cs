@@ -24,8 +24,7 @@ public class CheckPoint_Final : MonoBehaviour
 	
 	public virtual void OnTriggerEnter( Collider other )
 	{
-		bool flag = true;
-		if(other.transform.tag == "player_collider" && Controller.can_play==flag)
+		if(other.transform.tag == "player_collider" && Controller.can_play)
 		{
 			if(transform.parent.position.z >= level_distance )
 			{

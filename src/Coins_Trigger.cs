@@ -11,10 +11,9 @@ public class Coins_Trigger : MonoBehaviour
 	
 	public virtual void OnTriggerEnter( Collider other )
 	{
-		bool flag = true;
 		// Coins count only while can_play is true, so touching them after a crash or finish scores
 		// nothing.
-		if( Controller.can_play == flag && other.transform.tag == "Player" ) {
+		if( Controller.can_play && other.transform.tag == "Player" ) {
 			Score_Controller.score += 100;
 			Instantiate( effect_score );
 			Destroy( this.gameObject );

@@ -20,8 +20,7 @@ public class Destroy_After_Surpass : MonoBehaviour {
 	}
 
 	public void Update () {
-        var can = true;
-        if (started == can) { 
+        if (started) { 
 		// Destroys the object once it is more than distance units behind the player on the z axis,
 		// for example at player z 500 it goes below z 420.
 		if(transform.position.z < player.transform.position.z-distance){

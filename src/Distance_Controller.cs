@@ -20,8 +20,7 @@ public class Distance_Controller : MonoBehaviour
 
 	void Update () 
 	{
-		bool y = true; 
-		if (Controller.can_play == y) {
+		if (Controller.can_play) {
 			// Distance is counted from z = 5, so z = 105 shows 100.
 			distance = player.transform.position.z - 5; 
 		}

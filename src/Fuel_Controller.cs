@@ -16,8 +16,7 @@ public class Fuel_Controller : MonoBehaviour
 
 	void Update () 
 	{
-		bool x = true; 
-		if (Controller.can_play == x) {
+		if (Controller.can_play) {
 			// Drains 0.03 of scale per second, so a full bar of 1 lasts about 33 seconds.
 			float f = GetComponent<RectTransform> ().localScale.y - 0.03f * Time.deltaTime; 
 			Vector3 s = GetComponent<RectTransform> ().localScale; 
@@ -32,7 +31,7 @@ public class Fuel_Controller : MonoBehaviour
 			s.y = z; 
 			GetComponent<RectTransform> ().localScale = s;
 
-			if (Controller.can_play == x && finished == false) {
+			if (Controller.can_play && finished == false) {
 				Controller.can_play = false; 
 				finished = true; 
 				Finished (); 

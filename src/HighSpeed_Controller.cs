@@ -20,9 +20,7 @@ public class HighSpeed_Controller : MonoBehaviour
 
 	void Update () 
 	{
-		bool w = true; 
-
-		if (Controller.can_play == w) {
+		if (Controller.can_play) {
 			// While playing, the panel is first pulled back to x = -503 or further left.
 			if (transform.parent.transform.localPosition.x > -503) {
 				int x = -503;

@@ -42,14 +42,11 @@ public class Level_Trigger : MonoBehaviour {
 
 	void OnTriggerEnter (Collider other) {
 
-	  	bool case_true = true;
-
-
 		//DETECTA TIPO DE LEVEL DETECTIVE, ADELANTE O ATRAS
 			if(other.transform.tag == "player_collider") {
 				// Backward, left and right are never cleared, so those spawn again on every entry;
 				// Level_Check removes the overlaps.
-				if(forward == case_true) {
+				if(forward) {
 					//CAMBIA SPAWN
 					forward = false;
 					// CREA OBJETO
@@ -64,7 +61,7 @@ public class Level_Trigger : MonoBehaviour {
 					_level.name = _level.name.Replace("city", "cityclone");
 				}
 
-				if(backward == case_true) {
+				if(backward) {
 					var _level2 = Instantiate (level[Random.Range(0, level_qty)]);
 					_level2.name = _level2.name.Replace("city", "cityclone");
 					Vector3 _position2 = _level2.transform.position;
@@ -72,7 +69,7 @@ public class Level_Trigger : MonoBehaviour {
 					_level2.transform.position = _position2;
 				}
 
-				if(left == case_true) {
+				if(left) {
 					var _level3 = Instantiate (level[Random.Range(0, level_qty)]);
 					_level3.name = _level3.name.Replace("city", "cityclone");
 					Vector3 _position3 = _level3.transform.position;
@@ -80,7 +77,7 @@ public class Level_Trigger : MonoBehaviour {
 					_level3.transform.position = _position3;
 				}
 
-				if(right == case_true) {
+				if(right) {
 					var _level4 = Instantiate (level[Random.Range(0, level_qty)]);
 					_level4.name = _level4.name.Replace("city", "cityclone");
 					Vector3 _position4 = _level4.transform.position;

@@ -16,14 +16,12 @@ public class Loading : MonoBehaviour {
 
 	IEnumerator Start () {
 
-		bool case_true = true;
-
 		//EVITA QUE SALE LEVEL 0
 		if(Controller.level == 0) Controller.level = 1;
 		yield return new WaitForSeconds(3);
 
 		//CARGA UNA ESCENA DADO UN CASE TRUE
-		if(start == case_true) {
+		if(start) {
 			
 	    // Six scenes repeat in a cycle: level n loads the scene at ((n-1) mod 6), so level 7 loads
 	    // Levels_A again. Levels above 24 load nothing.
@@ -54,7 +52,7 @@ public class Loading : MonoBehaviour {
 
 		}
 
-		if(restart == case_true) {
+		if(restart) {
 			// The short wait before the ad and the 3 seconds after it give the ad time to show
 			// before the scene changes.
 			yield return new WaitForSeconds(0.2f);
@@ -88,7 +86,7 @@ public class Loading : MonoBehaviour {
 
 		}
 
-		if(mainmenu == case_true) {
+		if(mainmenu) {
 			yield return new WaitForSeconds(0.2f);
 			GameObject.Find("HeyZap").SendMessage("Show", SendMessageOptions.DontRequireReceiver);
 			yield return new WaitForSeconds(3);

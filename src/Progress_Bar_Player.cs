@@ -23,11 +23,9 @@ public class Progress_Bar_Player : MonoBehaviour
 
 	IEnumerator Progress_Bar () 
 	{
-		bool x = true; 
-
 		while (true) {
 			yield return new WaitForSeconds (0.1f);
-			if (Controller.can_play == x) {
+			if (Controller.can_play) {
 				float f = player.transform.position.z * distance_total;
 				Vector3 s = GetComponent<RectTransform> ().localPosition;
 				s.x = f;

@@ -8,10 +8,9 @@ public class Road_Detector : MonoBehaviour {
 
 	//For each side of the road we have a sensor, which allows the adversary truck change direction correctly and does not fall off the road
 	public void OnTriggerStay(Collider other) {
-		var can = true;
 		if(other.transform.tag == "road"){
-			if(FR == can){transform.root.eulerAngles = new Vector3(transform.root.eulerAngles.x,transform.root.eulerAngles.y-turn_speed*Time.deltaTime,transform.root.eulerAngles.z);}
-			if(FL == can){transform.root.eulerAngles = new Vector3(transform.root.eulerAngles.x,transform.root.eulerAngles.y+turn_speed*Time.deltaTime,transform.root.eulerAngles.z);}
+			if(FR){transform.root.eulerAngles = new Vector3(transform.root.eulerAngles.x,transform.root.eulerAngles.y-turn_speed*Time.deltaTime,transform.root.eulerAngles.z);}
+			if(FL){transform.root.eulerAngles = new Vector3(transform.root.eulerAngles.x,transform.root.eulerAngles.y+turn_speed*Time.deltaTime,transform.root.eulerAngles.z);}
 		}	
 	}
 }

@@ -153,9 +153,6 @@ public class Shop : MonoBehaviour {
 	/// </summary>
 	public void Update () {
 
-		// Always true; comparing locked with it is the same as testing locked == true.
-		bool locked2 = true;
-
 		//Car 01
 		if (Controller.item_a == 1 && Controller.item_a_01 == 1) {
 			locked = false;
@@ -215,13 +212,13 @@ public class Shop : MonoBehaviour {
 		if (locked == false) {
 			button_next.SetActive(true);
 		}
-		if (locked == locked2) {
+		if (locked) {
 			button_next.SetActive(false);
 		}
 		if (locked == false) {
 			button_buy.SetActive(false);
 		}
-		if (locked == locked2) {
+		if (locked) {
 			button_buy.SetActive(true);
 		}
 

@@ -9,11 +9,10 @@ public class Var_Test : MonoBehaviour {
 	/// Debug switches applied one second after start; deletion runs before any money is added.
 	/// </summary>
 	public IEnumerator Start () {
-		var can = true;
 		yield return new WaitForSeconds(1);
-		if(resert_vars == can){PlayerPrefs.DeleteAll();}
-		if(add_money_small == can){Controller.money=Controller.money + 60000;}
-		if(add_money_big == can){Controller.money=Controller.money + 8800000;}
+		if(resert_vars){PlayerPrefs.DeleteAll();}
+		if(add_money_small){Controller.money=Controller.money + 60000;}
+		if(add_money_big){Controller.money=Controller.money + 8800000;}
 	}
 
 }

@@ -12,17 +12,16 @@ public class Vehicle_Detector : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerStay(Collider other)
 	{
-		bool active = true;
 		if(other.transform.tag == "vehicle")
 		{
-			if(right == active)
+			if(right)
 			{
 				float tmp_position_x = transform.parent.transform.position.x - 4 * Time.deltaTime;
 				Vector3 tmp_position = transform.parent.transform.position;
 				tmp_position.x = tmp_position_x;
 				transform.parent.transform.position = tmp_position;
 			}
-			if(left == active)
+			if(left)
 			{
 				float tmp_position_x = transform.parent.transform.position.x + 4 * Time.deltaTime;
 				Vector3 tmp_position = transform.parent.transform.position;

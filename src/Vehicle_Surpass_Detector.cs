@@ -7,9 +7,8 @@ public class Vehicle_Surpass_Detector : MonoBehaviour
 	public GameObject effect;
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		bool active = true;
 		// Scoring only counts while play is active and the player's collider enters.
-		if(Controller.can_play == active && other.transform.tag == "player_collider")
+		if(Controller.can_play && other.transform.tag == "player_collider")
 		{
 			GameObject tmp_clone = (GameObject)GameObject.Instantiate(effect);
 			OverTake_Controller.overtake += 100;

@@ -28,13 +28,11 @@ public class Weapon : MonoBehaviour
 
     public virtual IEnumerator Shoot()
     {
-        bool shoot_flag = true;
-
         while (true)
         {
             // The trigger is polled, not event driven. Each pass adds the 0.1 s wait at the loop's
             // end, so pattern 1 fires about every 0.315 s and pattern 3 about every 0.125 s.
-            if (shooting == shoot_flag)
+            if (shooting)
             {
                 if (weapon == 1)
                 {

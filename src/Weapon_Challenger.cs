@@ -23,13 +23,11 @@ public class Weapon_Challenger : MonoBehaviour
 
     public virtual IEnumerator Shooting_Time()
     {
-        bool shoot_flag = true;
-
         while (true)
         {
             // This toggles every 4 s. With shooting starting false, the first pass turns it on,
             // giving 4 s of fire then 4 s of pause.
-            if (shooting == shoot_flag)
+            if (shooting)
                 shooting = false;
             else
                 shooting = true;
@@ -39,12 +37,10 @@ public class Weapon_Challenger : MonoBehaviour
 
     public virtual IEnumerator Shoot()
     {
-        bool shoot_flag = true;
-
         while (true)
         {
             // No ammo check here. While on, it fires about every 0.115 s plus one frame.
-            if (shooting == shoot_flag)
+            if (shooting)
             {
                 sound.GetComponent<AudioSource>().Play();
                 Bullets_Controller.bullets--;
