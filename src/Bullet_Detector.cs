@@ -23,7 +23,7 @@ public class Bullet_Detector : MonoBehaviour
 			if(Player.life<1){
 				crashed = true;
 				
-				GameObject explosion = (GameObject)Instantiate( effect_explosion );
+				GameObject explosion = Instantiate( effect_explosion );
 				explosion.transform.position = new Vector3(this.transform.position.x,this.transform.position.y,this.transform.position.z);
 				explosion.transform.parent = this.transform;
 				
@@ -32,7 +32,7 @@ public class Bullet_Detector : MonoBehaviour
 			else{
 				Player.life-=1;
 				
-				GameObject spark = (GameObject)Instantiate( effect_spark );
+				GameObject spark = Instantiate( effect_spark );
 				spark.transform.position = new Vector3(other.transform.position.x,other.transform.position.y,other.transform.position.z);
 				spark.transform.parent = this.transform;
 			}

@@ -96,7 +96,7 @@ public class Canvas_Main_Menu : MonoBehaviour {
 	public void Take () {
 
     //CREA EL CANVAS
-    GameObject take_ = Instantiate(take);
+    Instantiate(take);
 
     // The share canvas comes one second after the take canvas, giving time for the capture.
     StartCoroutine("Share");

@@ -7,7 +7,7 @@ public class Coins_Creator : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		GameObject tmp = (GameObject)Instantiate(coins_set);
+		GameObject tmp = Instantiate(coins_set);
         // Copies this spawner's position so the coin set appears where it stands.
         tmp.transform.position = new  Vector3(this.transform.position.x,this.transform.position.y,this.transform.position.z);
 	}

@@ -27,7 +27,7 @@ public class Controller : MonoBehaviour {
 	public IEnumerator Start () {
 		Screen.SetResolution (1280,800,true);
 		DontDestroyOnLoad(transform.gameObject);
-		Screen.sleepTimeout = (int) SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		GetInt ();
 		yield return new WaitForSeconds(4);	
 		Application.LoadLevel ("MainMenu");

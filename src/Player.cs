@@ -27,7 +27,7 @@ public class Player : MonoBehaviour
 			if(life>1){
 				life-=0.2f;
 				
-				GameObject spark = (GameObject)Instantiate( effect_spark );
+				GameObject spark = Instantiate( effect_spark );
 				spark.transform.position = new Vector3(other.transform.position.x,other.transform.position.y,other.transform.position.z);
 				spark.transform.parent = this.transform;
 			}
@@ -36,7 +36,7 @@ public class Player : MonoBehaviour
 				transform.parent.SendMessage( "Crash", SendMessageOptions.DontRequireReceiver );
 				crashed = true;
 				
-				GameObject explosion = (GameObject)Instantiate( effect_explosion );
+				GameObject explosion = Instantiate( effect_explosion );
 				explosion.transform.position = new Vector3(this.transform.position.x,this.transform.position.y,this.transform.position.z);
 				explosion.transform.parent = this.transform;
 			}

@@ -87,7 +87,7 @@ public class Vehicle_Child : MonoBehaviour
 			if(life >= 1)
 			{
 				life -= 1;
-				GameObject tmp_clone = (GameObject)GameObject.Instantiate(effect_spark);
+				GameObject tmp_clone = GameObject.Instantiate(effect_spark);
 				tmp_clone.transform.position = other.transform.position;
 				tmp_clone.transform.parent = transform;
 			}
@@ -97,7 +97,7 @@ public class Vehicle_Child : MonoBehaviour
 				// without being destroyed.
 				transform.parent.SendMessage("Crash", SendMessageOptions.DontRequireReceiver);
 				crashed = true;
-				GameObject tmp_clone = (GameObject)GameObject.Instantiate(effect_explosion);
+				GameObject tmp_clone = GameObject.Instantiate(effect_explosion);
 				tmp_clone.transform.position = transform.position;
 				tmp_clone.transform.parent = transform;
 			}

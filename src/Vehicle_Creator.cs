@@ -42,7 +42,7 @@ public class Vehicle_Creator : MonoBehaviour
     {
         // The int overload excludes its upper bound, so object_qty must be between 1 and
         // @object.Length.
-        var _object = (GameObject)Instantiate(@object[Random.Range(0, this.object_qty)]);
+        var _object = Instantiate(@object[Random.Range(0, this.object_qty)]);
         float x;
         Vector3 position;
 

@@ -10,7 +10,7 @@ public class Vehicle_Surpass_Detector : MonoBehaviour
 		// Scoring only counts while play is active and the player's collider enters.
 		if(Controller.can_play && other.transform.tag == "player_collider")
 		{
-			GameObject tmp_clone = (GameObject)GameObject.Instantiate(effect);
+			GameObject.Instantiate(effect);
 			OverTake_Controller.overtake += 100;
 			// Destroying the detector keeps one overtake from scoring twice.
 			GameObject.Destroy(gameObject);

@@ -42,7 +42,7 @@ public class Weapon : MonoBehaviour
                     {
                         sound.GetComponent<AudioSource>().Play();
                         Bullets_Controller.bullets--;
-                        GameObject bullet_obj_01 = (GameObject)Instantiate(bullet);
+                        GameObject bullet_obj_01 = Instantiate(bullet);
                         bullet_obj_01.transform.position = transform.position;
                         bullet_obj_01.transform.rotation = transform.rotation;
                         flare.SetActive(true);
@@ -61,7 +61,7 @@ public class Weapon : MonoBehaviour
                     {
                         sound.GetComponent<AudioSource>().Play();
                         Bullets_Controller.bullets--;
-                        GameObject bullet_obj_011 = (GameObject)Instantiate(bullet);
+                        GameObject bullet_obj_011 = Instantiate(bullet);
                         bullet_obj_011.transform.position = transform.position;
                         bullet_obj_011.transform.rotation = transform.rotation;
                         flare.SetActive(true);
@@ -73,7 +73,7 @@ public class Weapon : MonoBehaviour
                         sound.GetComponent<AudioSource>().Stop();
                         sound.GetComponent<AudioSource>().Play();
                         Bullets_Controller.bullets--;
-                        GameObject bullet_obj_012 = (GameObject)Instantiate(bullet);
+                        GameObject bullet_obj_012 = Instantiate(bullet);
                         bullet_obj_012.transform.position = transform.position;
                         bullet_obj_012.transform.rotation = transform.rotation;
                         yield return new WaitForSeconds(0.6f);
@@ -88,7 +88,7 @@ public class Weapon : MonoBehaviour
                     {
                         sound.GetComponent<AudioSource>().Play();
                         Bullets_Controller.bullets--;
-                        GameObject bullet_obj_013 = (GameObject)Instantiate(bullet);
+                        GameObject bullet_obj_013 = Instantiate(bullet);
                         bullet_obj_013.transform.position = transform.position;
                         bullet_obj_013.transform.rotation = transform.rotation;
                         flare.SetActive(true);
@@ -107,7 +107,7 @@ public class Weapon : MonoBehaviour
                     {
                         sound.GetComponent<AudioSource>().Play();
                         Bullets_Controller.bullets--;
-                        GameObject bullet_obj_014 = (GameObject)Instantiate(bullet);
+                        GameObject bullet_obj_014 = Instantiate(bullet);
                         bullet_obj_014.transform.position = transform.position;
                         bullet_obj_014.transform.rotation = transform.rotation;
                         flare.SetActive(true);
@@ -117,7 +117,7 @@ public class Weapon : MonoBehaviour
                         sound.GetComponent<AudioSource>().Stop();
                         sound.GetComponent<AudioSource>().Play();
                         Bullets_Controller.bullets--;
-                        GameObject bullet_obj_015 = (GameObject)Instantiate(bullet);
+                        GameObject bullet_obj_015 = Instantiate(bullet);
                         bullet_obj_015.transform.position = transform.position;
                         bullet_obj_015.transform.rotation = transform.rotation;
                         flare.SetActive(true);
@@ -127,7 +127,7 @@ public class Weapon : MonoBehaviour
                         sound.GetComponent<AudioSource>().Stop();
                         sound.GetComponent<AudioSource>().Play();
                         Bullets_Controller.bullets--;
-                        GameObject bullet_obj_016 = (GameObject)Instantiate(bullet);
+                        GameObject bullet_obj_016 = Instantiate(bullet);
                         bullet_obj_016.transform.position = transform.position;
                         bullet_obj_016.transform.rotation = transform.rotation;
                         flare.SetActive(true);
@@ -145,7 +145,7 @@ public class Weapon : MonoBehaviour
                     {
                         sound.GetComponent<AudioSource>().Play();
                         Bullets_Controller.bullets--;
-                        GameObject bullet_obj_017 = (GameObject)Instantiate(bullet);
+                        GameObject bullet_obj_017 = Instantiate(bullet);
                         bullet_obj_017.transform.position = transform.position;
                         bullet_obj_017.transform.rotation = transform.rotation;
                         flare.SetActive(true);

@@ -44,7 +44,7 @@ public class Weapon_Challenger : MonoBehaviour
             {
                 sound.GetComponent<AudioSource>().Play();
                 Bullets_Controller.bullets--;
-                GameObject bullet_obj_05 = (GameObject)Instantiate(bullet);
+                GameObject bullet_obj_05 = Instantiate(bullet);
                 bullet_obj_05.transform.position = transform.position;
                 bullet_obj_05.transform.rotation = transform.rotation;
                 flare.SetActive(true);
