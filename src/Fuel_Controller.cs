@@ -26,9 +26,8 @@ public class Fuel_Controller : MonoBehaviour
 
 		// An empty bar is held at 0. finished and can_play make the score table appear only once.
 		if (GetComponent<RectTransform> ().localScale.y <= 0) {
-			int z = 0;
 			Vector3 s = GetComponent<RectTransform> ().localScale; 
-			s.y = z; 
+			s.y = 0; 
 			GetComponent<RectTransform> ().localScale = s;
 
 			if (Controller.can_play && finished == false) {
@@ -40,9 +39,8 @@ public class Fuel_Controller : MonoBehaviour
 
 		// Refills are capped so the bar never exceeds full height.
 		if (GetComponent<RectTransform> ().localScale.y > 1) {
-			int one = 1;
 			Vector3 s = GetComponent<RectTransform> ().localScale; 
-			s.y = one; 
+			s.y = 1; 
 			GetComponent<RectTransform> ().localScale = s;
 		}
 	}

@@ -23,9 +23,8 @@ public class HighSpeed_Controller : MonoBehaviour
 		if (Controller.can_play) {
 			// While playing, the panel is first pulled back to x = -503 or further left.
 			if (transform.parent.transform.localPosition.x > -503) {
-				int x = -503;
 				Vector3 s = transform.parent.transform.localPosition;
-				s.x = x;
+				s.x = -503;
 				transform.parent.transform.localPosition = s;
 			}
 

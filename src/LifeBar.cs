@@ -28,9 +28,8 @@ public class LifeBar : MonoBehaviour
 		} 
 
 		if (Player.life < 0) {
-			int x = 0;
 			Vector3 s = transform.localScale; 
-			s.x = x; 
+			s.x = 0; 
 			transform.localScale = s;
 		} 
 

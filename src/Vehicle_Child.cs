@@ -21,62 +21,53 @@ public class Vehicle_Child : MonoBehaviour
 		position = UnityEngine.Random.Range(1, 5);
 		if(position == 1)
 		{
-			float tmp_position_x = position_03;
 			Vector3 tmp_localposition = transform.localPosition;
-			tmp_localposition.x = tmp_position_x;
+			tmp_localposition.x = position_03;
 			transform.localPosition = tmp_localposition;
 		}
 		if(position == 2)
 		{
-			float tmp_position_x = position_04;
 			Vector3 tmp_localposition = transform.localPosition;
-			tmp_localposition.x = tmp_position_x;
+			tmp_localposition.x = position_04;
 			transform.localPosition = tmp_localposition;
 		}
 		if(position == 3)
 		{
-			float tmp_position_x = position_03;
 			Vector3 tmp_localposition = transform.localPosition;
-			tmp_localposition.x = tmp_position_x;
+			tmp_localposition.x = position_03;
 			transform.localPosition = tmp_localposition;
 		}
 		if(position == 4)
 		{
-			float tmp_position_x = position_04;
 			Vector3 tmp_localposition = transform.localPosition;
-			tmp_localposition.x = tmp_position_x;
+			tmp_localposition.x = position_04;
 			transform.localPosition = tmp_localposition;
 		}
 		if(position == 1)
 		{
-			int tmp_localrotation_y = -180;
 			// Writes the raw y component of the quaternion, not an Euler angle; lanes 1 and 2 get
 			// this value, lanes 3 and 4 keep the parent's rotation.
 			Quaternion tmp_localrotation = transform.parent.transform.localRotation;
-			tmp_localrotation.y = tmp_localrotation_y;
+			tmp_localrotation.y = -180;
 			transform.parent.transform.localRotation = tmp_localrotation;
 		}
 		if(position == 2)
 		{
-			int tmp_localrotation_y = -180;
 			Quaternion tmp_localrotation = transform.parent.transform.localRotation;
-			tmp_localrotation.y = tmp_localrotation_y;
+			tmp_localrotation.y = -180;
 			transform.parent.transform.localRotation = tmp_localrotation;
 		}
 	}
 	public virtual void Update()
 	{
-		int tmp_localrotation_x = 0;
 		Quaternion tmp_localrotation = transform.localRotation;
-		tmp_localrotation.x = tmp_localrotation_x;
+		tmp_localrotation.x = 0;
 		transform.localRotation = tmp_localrotation;
-		int tmp_localrotation_y = 0;
 		tmp_localrotation = transform.localRotation;
-		tmp_localrotation.y = tmp_localrotation_y;
+		tmp_localrotation.y = 0;
 		transform.localRotation = tmp_localrotation;
-		int tmp_localrotation_z = 0;
 		tmp_localrotation = transform.localRotation;
-		tmp_localrotation.z = tmp_localrotation_z;
+		tmp_localrotation.z = 0;
 		transform.localRotation = tmp_localrotation;
 	}
 	public virtual void OnTriggerEnter(Collider other)

@@ -43,16 +43,14 @@ public class Vehicle_Creator : MonoBehaviour
         // The int overload excludes its upper bound, so object_qty must be between 1 and
         // @object.Length.
         var _object = Instantiate(@object[Random.Range(0, this.object_qty)]);
-        float x;
         Vector3 position;
 
         // The copy takes this creator's x, z and rotation but keeps the prefab's own y.
         position = _object.transform.position;
         position.x = transform.position.x;
         _object.transform.position = position;
-        x = transform.position.z;
         position = _object.transform.position;
-        position.z = x;
+        position.z = transform.position.z;
         _object.transform.position = position;
         _object.transform.rotation = transform.rotation;
     }
