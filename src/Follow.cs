@@ -24,8 +24,8 @@ public class Follow : MonoBehaviour
 	{
 		// Eases z toward 4 units behind the player over about 0.3 s. yVelocity keeps SmoothDamp's
 		// velocity between frames.
-		float y = Mathf.SmoothDamp(this.transform.position.z, player.transform.position.z - distance, ref this.yVelocity, smoothTime);
-		this.transform.position = new Vector3(this.transform.position.x, this.transform.position.y, y);
+		float z = Mathf.SmoothDamp(this.transform.position.z, player.transform.position.z - distance, ref this.yVelocity, smoothTime);
+		this.transform.position = new Vector3(this.transform.position.x, this.transform.position.y, z);
 	}
 	
 	public virtual void Main()

@@ -29,16 +29,16 @@ public class Player_Position : MonoBehaviour
 			this.transform.position = new Vector3(x, this.transform.position.y, this.transform.position.z);
 		}
 		if( position == 2 ) {
-			float y = Mathf.SmoothDamp(this.transform.position.x, position_02, ref this.yVelocity, smoothTime);
-			this.transform.position = new Vector3(y, this.transform.position.y, this.transform.position.z);
+			float x = Mathf.SmoothDamp(this.transform.position.x, position_02, ref this.yVelocity, smoothTime);
+			this.transform.position = new Vector3(x, this.transform.position.y, this.transform.position.z);
 		}
 		if( position == 3 ) {
-			float z = Mathf.SmoothDamp(this.transform.position.x, position_03, ref this.yVelocity, smoothTime);
-			this.transform.position = new Vector3(z, this.transform.position.y, this.transform.position.z);
+			float x = Mathf.SmoothDamp(this.transform.position.x, position_03, ref this.yVelocity, smoothTime);
+			this.transform.position = new Vector3(x, this.transform.position.y, this.transform.position.z);
 		}
 		if( position == 4 ) {
-			float w = Mathf.SmoothDamp(this.transform.position.x, position_04, ref this.yVelocity, smoothTime);
-			this.transform.position = new Vector3(w, this.transform.position.y, this.transform.position.z);
+			float x = Mathf.SmoothDamp(this.transform.position.x, position_04, ref this.yVelocity, smoothTime);
+			this.transform.position = new Vector3(x, this.transform.position.y, this.transform.position.z);
 		}
 	}
 	
