@@ -62,23 +62,23 @@ public class Locker_item_b : MonoBehaviour
             Locker_item_b.locker_item_b_05 = PlayerPrefs.GetInt("locker_item_b_05");
             if (this.transform.name == "locker_01" && Locker_item_b.locker_item_b_01 == 1)
             {
-                UnityEngine.Object.Destroy(this.gameObject);
+                Destroy(gameObject);
             }
             if (this.transform.name == "locker_02" && Locker_item_b.locker_item_b_02 == 1)
             {
-                UnityEngine.Object.Destroy(this.gameObject);
+                Destroy(gameObject);
             }
             if (this.transform.name == "locker_03" && Locker_item_b.locker_item_b_03 == 1)
             {
-                UnityEngine.Object.Destroy(this.gameObject);
+                Destroy(gameObject);
             }
             if (this.transform.name == "locker_04" && Locker_item_b.locker_item_b_04 == 1)
             {
-                UnityEngine.Object.Destroy(this.gameObject);
+                Destroy(gameObject);
             }
             if (this.transform.name == "locker_05" && Locker_item_b.locker_item_b_05 == 1)
             {
-                UnityEngine.Object.Destroy(this.gameObject);
+                Destroy(gameObject);
             }
             yield return new WaitForSeconds(0.2f);
         }
@@ -145,7 +145,7 @@ public class Locker_item_b : MonoBehaviour
                 print("Item B 05 Bought");
             }
             // The locker is removed right after purchase, without waiting for the next poll.
-            UnityEngine.Object.Destroy(this.gameObject);
+            Destroy(gameObject);
         }
         else
         {

@@ -161,7 +161,7 @@ public class Shop : MonoBehaviour {
 			locked = true;
 		}
 		if (Controller.item_a == 1 && Controller.item_a_01 == 0) {
-			price.GetComponent<UnityEngine.UI.Text> ().text = item_a_01_price.ToString ("f0");
+			price.GetComponent<Text> ().text = item_a_01_price.ToString ("f0");
 		}
 
 		//Car 02
@@ -172,7 +172,7 @@ public class Shop : MonoBehaviour {
 			locked = true;
 		}
 		if (Controller.item_a == 2 && Controller.item_a_02 == 0) {
-			price.GetComponent<UnityEngine.UI.Text> ().text = item_a_02_price.ToString ("f0");
+			price.GetComponent<Text> ().text = item_a_02_price.ToString ("f0");
 		}
 
 		//Car 03
@@ -183,7 +183,7 @@ public class Shop : MonoBehaviour {
 			locked = true;
 		}
 		if (Controller.item_a == 3 && Controller.item_a_03 == 0) {
-			price.GetComponent<UnityEngine.UI.Text> ().text = item_a_03_price.ToString ("f0");
+			price.GetComponent<Text> ().text = item_a_03_price.ToString ("f0");
 		}
 
 		//Car 04
@@ -194,7 +194,7 @@ public class Shop : MonoBehaviour {
 			locked = true;
 		}
 		if (Controller.item_a == 4 && Controller.item_a_04 == 0) {
-			price.GetComponent<UnityEngine.UI.Text> ().text = item_a_04_price.ToString ("f0");
+			price.GetComponent<Text> ().text = item_a_04_price.ToString ("f0");
 		}
 
 		//Car 05
@@ -205,7 +205,7 @@ public class Shop : MonoBehaviour {
 			locked = true;
 		}
 		if (Controller.item_a == 5 && Controller.item_a_05 == 0) {
-			price.GetComponent<UnityEngine.UI.Text> ().text = item_a_05_price.ToString ("f0");
+			price.GetComponent<Text> ().text = item_a_05_price.ToString ("f0");
 		}
 
 		//Buttons
